@@ -64,6 +64,21 @@ insert into JURIDICAL_PERSONS (ID, ShortName) values
     (2, 'ООО "Отель-Сервис"'),
     (3, 'ИП Петров');
 
+-- Accounts of the legal entities with the interfaces (ids as in PMSDefinitions' GaltedorInterfaceId).
+create table INTERFACE_JURIDICAL_AUTH (
+    ID int primary key,
+    INTERFACEID int,
+    JURIDICALPERSONID int,
+    USERLOGIN varchar(255),
+    USERPSW varchar(255),
+    TITLE varchar(255)
+);
+
+insert into INTERFACE_JURIDICAL_AUTH (ID, INTERFACEID, JURIDICALPERSONID, USERLOGIN, USERPSW, TITLE) values
+    (1, 143, 1, 'emis-hotel-1', 'secret-one', 'Emis, Hotel I'),
+    (2, 143, 2, 'emis-hotel-2', 'secret-two-2', 'Emis, Hotel II'),
+    (3, 141, 1, 'trustyou-api-key', 'trustyou-secret', 'TrustYou');
+
 delimiter //
 
 -- Inserts or updates the CfgDict row Title; an empty date text stores NULL.
