@@ -16,12 +16,12 @@ namespace CfgAssistant.Tests
     /// </summary>
     public class AuthJurPersonFormTests : IDisposable
     {
-        private const string DefaultConnection = "Data Source = Galtedor32; POOLING = FALSE";
+        private readonly string _startingConnection = AuthJurPersonForm._connectionString;
 
         public void Dispose()
         {
             foreach (var form in Application.OpenForms.OfType<AuthJurPersonForm>().ToList()) form.Close();
-            AuthJurPersonForm._connectionString = DefaultConnection;
+            AuthJurPersonForm._connectionString = _startingConnection;
         }
 
         private static AuthJurPersonForm ShowForm(out DataGridView grid)
