@@ -54,6 +54,11 @@ namespace CfgAssistant.Tests
 
             var back = SybaseAdapter.GetAuthHotelAdvisor();
             Assert.Equal(("hotel", "pa$$"), (back.HotelAdvisorLogin, back.HotelAdvisorPassword));
+
+            // A password saved empty is stored as NULL: the login read before it stays.
+            SybaseAdapter.SetAuthHotelAdvisor(new PropertyAuth { HotelAdvisorLogin = "only-login" });
+            back = SybaseAdapter.GetAuthHotelAdvisor();
+            Assert.Equal(("only-login", null), (back.HotelAdvisorLogin, back.HotelAdvisorPassword));
         }
 
         [Fact]
@@ -147,6 +152,11 @@ namespace CfgAssistant.Tests
             Assert.Equal(ConnectionState.Closed, Conn.State);
             Assert.True(SybaseAdapter.CheckConnection());
             Assert.Equal(ConnectionState.Open, Conn.State);
+
+            SybaseAdapter.Conn = new AsaConnection("Data Source = NoSuchDatabase");
+            try { Assert.False(SybaseAdapter.CheckConnection()); }
+            finally { SybaseAdapter.RecconnectToDb(); }
+            Assert.True(SybaseAdapter.CheckConnection());
         }
 
         [Fact]

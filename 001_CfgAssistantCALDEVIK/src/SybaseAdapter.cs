@@ -424,6 +424,10 @@ namespace CfgAssistant.CALDEVIK
             {
                 LoadConfig._log.Error("SQL req Auth params; AsaException: {Message}", e.Message);
             }
+            catch (InvalidCastException e)
+            {
+                LoadConfig._log.Error("SQL req Auth params; InvalidCastException: {Message}", e.Message);
+            }
 
             return authData;
         }
@@ -920,12 +924,10 @@ namespace CfgAssistant.CALDEVIK
             bool res = false;
             try
             {
-                // Reconnects only when needed, then runs a trivial query. res becomes true only if
-                // neither step throws AsaException; note that GetDbVersion catches its own errors,
-                // so a failed query also counts as success here.
+                // Reconnects only when needed, then runs a trivial query. GetDbVersion catches its
+                // own errors and answers "" when the server did not answer, so res is false then.
                 if (Conn == null || Conn.State != ConnectionState.Open) TryRecconnectToDb();
-                _ = GetDbVersion();
-                res = true;
+                res = !string.IsNullOrEmpty(GetDbVersion());
             }
             catch (AsaException e)
             {
