@@ -623,9 +623,7 @@ namespace CfgAssistant.CALDEVIK
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 16, status = -1 };
-                // ExecuteAsync is not awaited. Insert errors surface on the returned task, not in
-                // this catch, and the log line records the task object rather than a row count.
-                var auth = Conn.ExecuteAsync(sql, parameter, null, null, CommandType.Text);
+                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
                 LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchDealsCmd: {R}", auth);
             }
             catch (Exception e)
@@ -639,7 +637,7 @@ namespace CfgAssistant.CALDEVIK
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 22, status = -1 };
-                var auth = Conn.ExecuteAsync(sql, parameter, null, null, CommandType.Text);
+                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
                 LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchPersonsCmd: {R}", auth);
             }
             catch (Exception e)
@@ -655,9 +653,8 @@ namespace CfgAssistant.CALDEVIK
             try
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
-                // Not awaited, so a failed insert is never logged by this method.
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 19, status = -1 };
-                var auth = Conn.ExecuteAsync(sql, parameter, null, null, CommandType.Text);
+                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
             }
             catch (Exception e)
             {
@@ -942,8 +939,7 @@ namespace CfgAssistant.CALDEVIK
             try
             {
                 // If the connection exists but is closed, it is reopened. Otherwise, including
-                // when Conn is already open, the connection is replaced by a new one, and the old
-                // object is neither closed nor disposed.
+                // when Conn is already open, the old connection is disposed and replaced by a new one.
                 if (Conn != null && Conn.State != ConnectionState.Open)
                 {
                     Conn.Open();
@@ -951,6 +947,7 @@ namespace CfgAssistant.CALDEVIK
                 }
                 else
                 {
+                    Conn?.Dispose();
                     Conn = GetPmsConnecton();
                     Conn.Open();
                     LoadConfig._log.Information("Соединение с БД восстановлено!");
@@ -966,8 +963,9 @@ namespace CfgAssistant.CALDEVIK
         {
             try
             {
-                // Always replaces Conn, and, unlike TryRecconnectToDb, rethrows as AppException so
-                // the caller must handle a failed connection.
+                // Always replaces Conn, disposing the old one, and, unlike TryRecconnectToDb, rethrows
+                // as AppException so the caller must handle a failed connection.
+                Conn?.Dispose();
                 Conn = GetPmsConnecton();
                 Conn.Open();
                 LoadConfig._log.Information("Переподключение к БД выполнено!");
