@@ -57,10 +57,19 @@ namespace CfgAssistant.Tests
             grid["UserLogin", 1].Value = "edited-login";
             grid["Title", 1].Value = "Изменено";
 
+            // A password typed on in its cell: the editor starts from the secret, not from its mask.
+            var secret = (string)grid["UserPsw", 0].Value;
+            grid.CurrentCell = grid["UserPsw", 0];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text += "-2";
+            grid.EndEdit();
+            Assert.Equal(new string('*', secret.Length + 2), grid["UserPsw", 0].FormattedValue);
+
             form.Controls.OfType<Button>().Single().PerformClick();
 
             Assert.Equal(("edited-login", password, "Изменено"),
                 SybaseAdapter.Conn.QuerySingle<(string, string, string)>("select USERLOGIN, USERPSW, TITLE from INTERFACE_JURIDICAL_AUTH where ID = ?", new { id = grid["ID", 1].Value }));
+            Assert.Equal(secret + "-2", SybaseAdapter.Conn.ExecuteScalar<string>("select USERPSW from INTERFACE_JURIDICAL_AUTH where ID = ?", new { id = grid["ID", 0].Value }));
         }
 
         [Fact]

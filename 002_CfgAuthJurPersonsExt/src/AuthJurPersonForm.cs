@@ -138,8 +138,9 @@ namespace CfgAuthJurPersonsExt
         {
             if (e.Value != null && dataGridView.Columns[e.ColumnIndex].Name == "UserPsw")
             {
-                // A negative row index is the header cell, which keeps its caption.
-                if (e.RowIndex >= 0)
+                // A negative row index is the header cell, which keeps its caption; a cell being
+                // edited keeps the secret, so the editor starts from it and not from the mask.
+                if (e.RowIndex >= 0 && !dataGridView[e.ColumnIndex, e.RowIndex].IsInEditMode)
                 {
                     e.Value = new string('*', e.Value.ToString().Length);
                 }
