@@ -12,7 +12,7 @@ using Xunit;
 namespace CfgAssistant.Tests
 {
     /// <summary>
-    /// 002_CfgAuthJurPersonsExt through its real form, against the database stand-in, under Xvfb.
+    /// CfgAuthJurPersonsExt through its real form, against the database stand-in, under Xvfb.
     /// </summary>
     public class AuthJurPersonFormTests : IDisposable
     {
