@@ -36,7 +36,7 @@ namespace CfgAssistant.CALDEVIK
             {
                 if (Conn == null)
                 {
-                    Conn = GetPmsConnecton();
+                    Conn = GetPmsConnection();
                     // A freshly built connection is normally closed, so this early return only
                     // skips the open and the log line.
                     if (Conn.State == ConnectionState.Open) return;
@@ -211,10 +211,8 @@ namespace CfgAssistant.CALDEVIK
                 const string sql = "select CharVal from CfgDict  where Title = ?";
                 // Bound positionally by Dapper, so the member name need not match the SQL.
                 var parameter = new { ATitle = aTitle };
-                const CommandType cmdType = CommandType.Text;
 
-                string cmdResult = Conn.ExecuteScalar<string>(sql, parameter, null, null, cmdType);
-                res = cmdResult;
+                res = Conn.ExecuteScalar<string>(sql, parameter, null, null, CommandType.Text);
             }
             catch (Exception e)
             {
@@ -337,7 +335,7 @@ namespace CfgAssistant.CALDEVIK
                 command.Parameters.Add(new AsaParameter("aTitle", AsaDbType.VarChar)).Value = aTitle;
                 command.Parameters.Add(new AsaParameter("aIntVal", AsaDbType.Integer)).Value = aIntVal;
                 command.Parameters.Add(new AsaParameter("aCharVal", AsaDbType.VarChar)).Value = aCharVal;
-                command.Parameters.Add(new AsaParameter("aCommnet", AsaDbType.VarChar)).Value = aComment;
+                command.Parameters.Add(new AsaParameter("aComment", AsaDbType.VarChar)).Value = aComment;
                 command.Parameters.Add(new AsaParameter("aDateTime", AsaDbType.VarChar)).Value = aDateTimeVal;
 
                 command.ExecuteScalar();
@@ -494,17 +492,11 @@ namespace CfgAssistant.CALDEVIK
 
                 command.CommandText = "select IntVal from CfgDict  where Title = 'BitrixUserId'";
                 queryRes = command.ExecuteScalar();
-                int bitrixUserId;
                 // When BitrixUserId is missing or NULL, user 1 is used.
                 if (queryRes is int i)
-                {
-                    bitrixUserId = i;
-                }
+                    res.BitrixUserId = i;
                 else
-                {
-                    bitrixUserId = 1;
-                }
-                res.BitrixUserId = bitrixUserId;
+                    res.BitrixUserId = 1;
 
                 // только основная персона
                 res.OnlyMainPerson = GetCfgDictIntVal("BitrixOnlyMainPerson") == 1;
@@ -623,8 +615,8 @@ namespace CfgAssistant.CALDEVIK
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 16, status = -1 };
-                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
-                LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchDealsCmd: {R}", auth);
+                int result = Conn.Execute(sql, parameter, null, null, CommandType.Text);
+                LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchDealsCmd: {R}", result);
             }
             catch (Exception e)
             {
@@ -637,8 +629,8 @@ namespace CfgAssistant.CALDEVIK
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 22, status = -1 };
-                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
-                LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchPersonsCmd: {R}", auth);
+                int result = Conn.Execute(sql, parameter, null, null, CommandType.Text);
+                LoadConfig._log.Debug("Результат ExecuteAsync SetBitrixBatchPersonsCmd: {R}", result);
             }
             catch (Exception e)
             {
@@ -654,7 +646,7 @@ namespace CfgAssistant.CALDEVIK
             {
                 const string sql = "insert into INTERFACE_MESSAGE (INTERFACEID, CODEID, MESSAGESTATUS) values (?, ?, ?)";
                 var parameter = new { PARAM_1 = 83, PARAM_2 = 19, status = -1 };
-                var auth = Conn.Execute(sql, parameter, null, null, CommandType.Text);
+                Conn.Execute(sql, parameter, null, null, CommandType.Text);
             }
             catch (Exception e)
             {
@@ -825,8 +817,7 @@ namespace CfgAssistant.CALDEVIK
         {
             // Not wrapped in try/catch; database errors reach the caller. An empty table gives an
             // empty list.
-            List<string> res = Conn.Query<string>("select ShortName from JURIDICAL_PERSONS").ToList();
-            return res;
+            return Conn.Query<string>("select ShortName from JURIDICAL_PERSONS").ToList();
         }
 
         /// <summary>
@@ -900,12 +891,10 @@ namespace CfgAssistant.CALDEVIK
             }
         }
 
-        private static AsaConnection GetPmsConnecton()
+        private static AsaConnection GetPmsConnection()
         {
-
             // A new, unopened connection is built from the configured string on every call.
-            var connection = new AsaConnection(LoadConfig.GetConnectionString());
-            return connection;
+            return new AsaConnection(LoadConfig.GetConnectionString());
         }
 
         /// <summary>
@@ -948,7 +937,7 @@ namespace CfgAssistant.CALDEVIK
                 else
                 {
                     Conn?.Dispose();
-                    Conn = GetPmsConnecton();
+                    Conn = GetPmsConnection();
                     Conn.Open();
                     LoadConfig._log.Information("Соединение с БД восстановлено!");
                 }
@@ -966,7 +955,7 @@ namespace CfgAssistant.CALDEVIK
                 // Always replaces Conn, disposing the old one, and, unlike TryRecconnectToDb, rethrows
                 // as AppException so the caller must handle a failed connection.
                 Conn?.Dispose();
-                Conn = GetPmsConnecton();
+                Conn = GetPmsConnection();
                 Conn.Open();
                 LoadConfig._log.Information("Переподключение к БД выполнено!");
             }

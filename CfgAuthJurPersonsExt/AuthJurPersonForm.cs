@@ -209,7 +209,7 @@ namespace CfgAuthJurPersonsExt
                 }
 
                 // Adds 43 to the visible column widths; three visible columns of 100 give 343.
-                return calculatedWidth = calculatedWidth + 43;
+                return calculatedWidth + 43;
             }
 
             public static int CountGridHeight(DataGridView dgv)
